@@ -271,7 +271,7 @@ public class GUI3DGame : MonoBehaviour
 		if(Input.GetKeyDown(KeyCode.D))
 		{
 			player.transform.position=GameObject.Find("Ring").transform.position+(-GameObject.Find("Ring").transform.forward*200.0f);
-			player.GetComponent<b>().rotation=GameObject.Find("Ring").transform.eulerAngles;
+			player.GetComponent<PlaneControls>().rotation=GameObject.Find("Ring").transform.eulerAngles;
 		}
 
 

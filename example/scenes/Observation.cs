@@ -1,0 +1,9 @@
+// Observation: spot the three special planes (WanderPlaneManager).
+using UnityEngine;
+
+public static partial class Scenes
+{
+	static void Observation()
+	{
+	}
+}
