@@ -411,7 +411,7 @@ namespace UnityEngine
 	{
 		public static Matrix4x4 matrix = Matrix4x4.identity;
 
-		public static void Label(Rect rect, string text, GUIStyle style) => Engine.gui.Add($"label {rect} \"{text.Replace("\n", " ").Trim()}\"");
+		public static void Label(Rect rect, string text, GUIStyle style) => Engine.gui.Add($"label {rect} \"{System.Text.RegularExpressions.Regex.Replace(text, @"\s+", " ").Trim()}\"");
 		public static void Label(Rect rect, Texture image, GUIStyle style) => Engine.gui.Add($"label {rect} [{image?.name}]");
 		public static bool Button(Rect rect, Texture image, GUIStyle style) => Button(rect, $"[{image?.name}]", Engine.touches.Any(t => t.phase == TouchPhase.Ended && In(rect, t)));
 		public static bool Button(Rect rect, string text, GUIStyle style) => Button(rect, $"\"{text}\"", Engine.touches.Any(t => t.phase == TouchPhase.Ended && In(rect, t)));
