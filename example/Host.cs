@@ -90,6 +90,7 @@ public class Host
 		foreach (var g in objects)
 		{
 			var line = $"{g.name} {g.transform.position}";
+			if (!g.activeInHierarchy) line += " inactive";
 			if (g.transform.eulerAngles != Vector3.zero) line += $" rot {g.transform.eulerAngles}";
 			var r = g.GetComponent<Renderer>();
 			if (r != null)

@@ -31,7 +31,7 @@ namespace UnityEngine
 		public static void Reset()
 		{
 			objects.Clear(); doomed.Clear(); contacts.Clear(); log.Clear(); gui.Clear();
-			touches.Clear(); keys.Clear(); prefs.Clear(); assets.Clear();
+			touches.Clear(); keys.Clear(); prefs.Clear(); assets.Clear(); Resources.blanks.Clear();
 			loaded = false; realTime = 0; Logged = null;
 			Time.time = 0; Time.deltaTime = 0; Time.timeScale = 1; Time.frameCount = 0;
 			Input.acceleration = new Vector3(0, 0, -1);
@@ -336,7 +336,7 @@ namespace UnityEngine
 
 	public static class Resources
 	{
-		static Dictionary<(string, Type), Object> blanks = new Dictionary<(string, Type), Object>();
+		internal static Dictionary<(string, Type), Object> blanks = new Dictionary<(string, Type), Object>();
 
 		// Unregistered paths give a blank placeholder: a sound under an Audio folder, else a
 		// texture, unless a type is asked for.
