@@ -89,7 +89,9 @@ namespace UnityEngine
 			Time.deltaTime = Time.timeScale / 60f;
 			Time.time += Time.deltaTime;
 			realTime += 1 / 60f;
-			foreach (var b in Scripts().Where(b => !b.started)) { b.started = true; Call(b, "Start"); }
+			// Scripts made during a Start also start before any Update, as in Unity.
+			for (var fresh = Scripts().Where(b => !b.started).ToList(); fresh.Count > 0; fresh = Scripts().Where(b => !b.started).ToList())
+				foreach (var b in fresh) { b.started = true; Call(b, "Start"); }
 			foreach (var b in Scripts()) Call(b, "FixedUpdate");
 			Contacts();
 			foreach (var b in Scripts()) Call(b, "Update");
