@@ -46,13 +46,12 @@ public class WanderPlaneManager : MonoBehaviour
 		
 		clickMessage = GameObject.Find("clickMessage");
 		
-		// The start text is loaded but held invisible: alpha is forced to 0 and textAlpha stays 0.
+		// The start text starts transparent and Update fades it in; textAlpha stays 1 until the first tap.
 		Color O = GetComponent<Renderer>().material.color;
 		O.a = 0;
 		GetComponent<Renderer>().material.color = O;
 		
 		start = true;		
-		textAlpha = 0;
 		SpawnPlanes(spawnAmount);
 	}
 	
