@@ -73,8 +73,6 @@ public class GUIPrinceOfFlight : MonoBehaviour{
             else if (mode == "startTemp")
             {
 
-                // ResetScene still sees mode "startTemp" here, so it plays the voice clip for that
-                // name.
                 ResetScene("lift");
                 plane.GetComponent<Renderer>().enabled = true;
                 alpha = 0;
@@ -109,10 +107,9 @@ public class GUIPrinceOfFlight : MonoBehaviour{
 
     public virtual void ResetScene ( string modeNext )
     {
-        // The clip is chosen from the current mode before it changes, so each step plays the audio
-        // for the step just left.
-        GetComponent<AudioSource>().clip = Resources.Load("PrinciplesOfFlight/"+language+"/Audio/Expl"+mode) as AudioClip;
-        print("PrinciplesOfFlight/"+language+"/Audio/Expl"+mode);
+        // The clip is chosen from the step being entered, so each step plays its own explanation.
+        GetComponent<AudioSource>().clip = Resources.Load("PrinciplesOfFlight/"+language+"/Audio/Expl"+modeNext) as AudioClip;
+        print("PrinciplesOfFlight/"+language+"/Audio/Expl"+modeNext);
         GetComponent<AudioSource>().Play();
         (plane.GetComponent(typeof (SpriteRenderer)) as SpriteRenderer).sprite = Resources.Load("PrinciplesOfFlight/ACFlyin/SideFlyIn0", typeof (Sprite)) as Sprite;
         ((PlaneDrag) plane.GetComponent(typeof (PlaneDrag))).introAnimationindex = 0;
