@@ -10,6 +10,7 @@ public class Host
 {
 	// Frames that run after a finger lifts, the moment before the user does the next thing.
 	const int SettleFrames = 6;
+	const float FingerSpeed = 20;
 	readonly Action<string> output;
 	string lastGui = "";
 	Vector2 touchAt = new Vector2(Screen.width / 2f, Screen.height / 2f);
@@ -36,10 +37,7 @@ public class Host
 		{
 			case "tap": touchAt = Point(rest); Touch(TouchPhase.Began); Touch(TouchPhase.Ended); break;
 			case "down": touchAt = Point(rest); Touch(TouchPhase.Began); break;
-			case "move":
-				touchAt = rest.Length == 3 && rest[0] == "by" ? touchAt + new Vector2(Number(rest[1]), Number(rest[2])) : Point(rest);
-				Touch(TouchPhase.Moved);
-				break;
+			case "move": Glide(rest.Length == 3 && rest[0] == "by" ? touchAt + new Vector2(Number(rest[1]), Number(rest[2])) : Point(rest)); break;
 			case "up": Touch(TouchPhase.Ended); break;
 			case "tilt": Engine.Tilt(new Vector3(Number(rest[0]), Number(rest[1]), Number(rest[2]))); break;
 			case "key": Engine.keys.Add(Enum.Parse<KeyCode>(rest[0], true)); Frames(1); break;
@@ -62,6 +60,18 @@ public class Host
 		if (words.Length == 0) return new Vector2(Screen.width / 2f, Screen.height / 2f);
 		var target = GameObject.Find(words[0]) ?? throw new ArgumentException($"no object {words[0]}");
 		return Camera.main.WorldToScreenPoint(target.transform.position);
+	}
+
+	// The finger moves as a finger does, at most FingerSpeed pixels a frame.
+	void Glide(Vector2 to)
+	{
+		var from = touchAt;
+		int steps = Math.Max(1, (int)Math.Ceiling(((Vector3)(to - from)).magnitude / FingerSpeed));
+		for (int i = 1; i <= steps; i++)
+		{
+			touchAt = from + (to - from) * ((float)i / steps);
+			Touch(TouchPhase.Moved);
+		}
 	}
 
 	// One frame with the finger in this phase; a finger that lifts is gone after it.

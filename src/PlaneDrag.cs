@@ -38,9 +38,8 @@ public class PlaneDrag : MonoBehaviour {
 			}
 			// The step's explanation slides once the plane has arrived.
 			if(!slideOver && Vector3.Distance(transform.position,destination)<.1f) SlideExplanation();
-		}else if(CustomFunctions.IsPressed(gameObject)||(offset&&Input.touchCount>0)){
-			// Follows the touch with its grab offset, as DragMedal does; once grabbed it keeps to
-			// the finger even when a quick move outruns it.
+		}else if(CustomFunctions.IsPressed(gameObject)){
+			// Follows the touch with its grab offset, as DragMedal does.
 			if(!offset){
 				offsetPos=CustomFunctions.GetTouchLoc();
 				offsetPosObj=transform.position;

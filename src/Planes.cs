@@ -5,18 +5,18 @@ using UnityEngine;
 public class Planes : MonoBehaviour {
 
 	public bool planeTouched;
-	PlaneManager planeManager;
-	Collider2D box;
-	bool offset;
-	Vector3 offsetPos;
-	Vector3 offsetPosObj;
-	Vector3 targetPos;
-	float translateSpeed;
-	Vector3 orgPos;
+	public bool offset;
+	public Vector3 offsetPos;
+	public Vector3 offsetPosObj;
+	public Vector3 targetPos;
+	public float translateSpeed;
+	public Vector3 orgPos;
+	public GameObject planeManager;
+	public GameObject box;
 	// Use this for initialization
 	void Start () {
-		planeManager=GameObject.Find("PlaneManager").GetComponent<PlaneManager>();
-		box=GameObject.Find("Box").GetComponent<Collider2D>();
+		planeManager=GameObject.Find("PlaneManager");
+		box=GameObject.Find("Box");
 		targetPos=transform.position;
 		translateSpeed=1;
 		orgPos=transform.position;
@@ -26,29 +26,30 @@ public class Planes : MonoBehaviour {
 	void Update () {
 		var trueValue = true;
 		transform.position=CustomFunctions.LerpEaseVector(transform.position,targetPos,translateSpeed);
-		// Once the scene has started, a touch that begins on a plane outside the box picks it up,
-		// and it follows the finger with its grab offset until the finger lifts.
-		if(planeManager.experenceStart==trueValue&&!planeTouched&&CustomFunctions.IsPressed(gameObject)&&Input.GetTouch(0).phase==TouchPhase.Began){
+		// A plane in the box stays there until PlaneManager's Close clears planeTouched.
+		if(planeTouched==trueValue) return;
+		// Once the scene has started, a held plane follows the touch with its grab offset, as a
+		// medal does.
+		if(planeManager.GetComponent<PlaneManager>().experenceStart==trueValue&&CustomFunctions.IsPressed(gameObject)==trueValue){
 			translateSpeed=1;
-			offsetPos=CustomFunctions.GetTouchLoc();
-			offsetPosObj=transform.position;
-			offset=trueValue;
-		}
-		if(offset&&Input.touchCount>0&&Input.GetTouch(0).phase!=TouchPhase.Ended){
-			targetPos= CustomFunctions.GetTouchLoc()-(Vector2)offsetPos+(Vector2)offsetPosObj;
-		}else if(offset){
-			offset=false;
-			// Dropped on the box while it is empty, the plane stays there and tells PlaneManager.
-			if(box.OverlapPoint(transform.position)&&!planeManager.planeInTriggerBox){
-				planeTouched=trueValue;
-				planeManager.planeInTriggerBox=trueValue;
-				planeManager.planeNameInBox=gameObject.name;
+			if(!offset){
+				offsetPos=CustomFunctions.GetTouchLoc();
+				offsetPosObj=transform.position;
+				offset=true;
 			}
-		}
-		// Anywhere else, or once PlaneManager's Close clears planeTouched, it eases back home.
-		if(!offset&&!planeTouched){
-			translateSpeed=.1f;
-			targetPos=orgPos;
+			targetPos= CustomFunctions.GetTouchLoc()-(Vector2)offsetPos+(Vector2)offsetPosObj;
+		}else{
+			// Dropped on the box while it is empty, the plane stays there and tells PlaneManager;
+			// anywhere else it eases back home.
+			if(offset&&box.GetComponent<Collider2D>().OverlapPoint(transform.position)&&!planeManager.GetComponent<PlaneManager>().planeInTriggerBox){
+				planeTouched=trueValue;
+				planeManager.GetComponent<PlaneManager>().planeInTriggerBox=trueValue;
+				planeManager.GetComponent<PlaneManager>().planeNameInBox=gameObject.name;
+			}else{
+				translateSpeed=.1f;
+				targetPos=orgPos;
+			}
+			offset=false;
 		}
 	}//End of Update
-}
+}//End of Script

@@ -11,7 +11,7 @@ public class MedalsTests
 
 		for (int i = 1; i <= 3; i++)
 		{
-			play.Run("down Med" + i, "move by 0 100", "move by 0 100", "up");
+			play.Run("down Med" + i, "move Zone" + i, "up");
 			Assert.Contains("play MedalManager: AircraftTypes/EN/Audio/voice" + i, play.Output);
 			Assert.Equal("AircraftTypes/EN/text" + i, Play.Script<SpriteRenderer>("MedalManager").sprite.name);
 			Assert.Equal("AircraftTypes/smallPin/medal" + i, Play.Script<SpriteRenderer>("smallPin").sprite.name);

@@ -22,5 +22,6 @@ public static partial class Scenes
 		foreach (var mode in new[] { "aileron", "elevator", "rudder" })
 			Sprite("title" + mode, -15, 7).AddComponent<TitleSub>();
 		Sprite("TextStart", 0, 3, tag: "modeText").AddComponent<TextStartFirstTech>();
+		Sprite("highLight", 0, -1).AddComponent<highLight>();
 	}
 }
