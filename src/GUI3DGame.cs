@@ -306,6 +306,7 @@ public class GUI3DGame : MonoBehaviour
 		{
 
 			Time.timeScale=CustomFunctions.LerpEase(Time.timeScale,1,0.05f );
+			timer=timer-Time.deltaTime;
 			float fadeIn=CustomFunctions.LerpEase(this.GetComponent<GUITexture>().color.a, 0, 0.05f);
 			tempColor = this.GetComponent<GUITexture>().color;
 			tempColor.a = fadeIn;
@@ -441,8 +442,8 @@ public class GUI3DGame : MonoBehaviour
 
 	public void  AddScore (int scoreToAdd) 
 	{
-		// Only the on-screen tally grows here; score itself is set elsewhere, and this total is
-		// drawn only when nonzero.
+		// Both the score and the on-screen tally grow here; the tally is drawn only when nonzero.
+		this.score=this.score+scoreToAdd;
 		this.scoreTempFormation=this.scoreTempFormation+scoreToAdd;
 
 		// Checks the current score, not the running total, so each hundred lights one marker; 400
@@ -617,7 +618,7 @@ public class GUI3DGame : MonoBehaviour
 						{
 						bulletsUsed=bulletsUsed+1;
 							if(playerWepondMode==1)
-						player.SendMessage("ShootGun");
+						player.SendMessage("Shoot");
 							if(playerWepondMode==2)
 						player.SendMessage("ShootBomb");
 
