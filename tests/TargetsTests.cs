@@ -16,7 +16,7 @@ public class TargetsTests
 
 		play.Run("tilt 0.1 0 -0.995", "frames 70", "tilt 0 0 -1", "down", "frames 30", "up",
 			"tilt -0.2 0 -0.98", "frames 80", "tilt 0 0 -1", "down", "frames 30", "up");
-		Assert.Contains("\"Bullets Used:  13/100\"", Gui(play));
+		Assert.Contains("\"Bullets Used: 13/100\"", Gui(play));
 		Assert.Contains("\"Impressive!\"", Gui(play));
 
 		play.Run("tap 1289 182");

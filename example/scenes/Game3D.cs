@@ -9,6 +9,7 @@ public static partial class Scenes
 	{
 		var hud = Make("GUI3DGame");
 		hud.AddComponent<GUITexture>();
+		hud.AddComponent<BackButtonClearJava>();
 		var game = hud.AddComponent<GUI3DGame>();
 		game.voice = Sound(hud);
 		game.music = Sound(hud, "3DGame/Audio/music", true);

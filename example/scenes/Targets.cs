@@ -12,7 +12,6 @@ public static partial class Scenes
 		movement.fire = Sound(player, "3DGame/Audio/gunFire");
 		player.AddComponent<Rigidbody>();
 		player.AddComponent<SwipeFlip1>();
-		GameObject.Find("GUI3DGame").AddComponent<BackButtonClearJava>();
 
 		// Floating targets, 150 high, in the water ahead; the plane starts in a shallow dive at the
 		// first, and the other two lie to either side of the water beyond it.
