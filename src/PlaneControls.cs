@@ -127,8 +127,8 @@ public class PlaneControls : MonoBehaviour
     }
     public virtual void AIMovement()
     {
-        // When the current target is gone, each AI side switches to the other side's plane;
-        // targetCurrent itself is not reassigned here.
+        // When the current target is gone, each AI side switches to the other side's plane and
+        // takes it as its target.
         if (this.targetCurrent == null)
         {
             if (this.gameObject.tag == "planeAI")
@@ -143,6 +143,7 @@ public class PlaneControls : MonoBehaviour
                 this.targetFrontOfPlane = GameObject.Find("PlayerAI/InFrontOfPlayerTarget").transform;
                 this.aicurrentTarget = this.targetPlane.position;
             }
+            this.targetCurrent = this.targetPlane;
         }
         Vector3 v;
         v = default(Vector3);
@@ -556,6 +557,11 @@ public class PlaneControls : MonoBehaviour
         // player loses control.
         if (this.health <= 0)
         {
+            if (!this.isAI)
+            {
+                GameObject.Find("Main Camera").SendMessage("setScreenBlackAndWhite");
+                GameObject.Find("Main Camera").SendMessage("setVignetGoal", 5);
+            }
             this.targetCurrent = GameObject.Find("CrashGoal").transform;
             this.isAI = true;
             this.planeDead = true;
@@ -567,6 +573,11 @@ public class PlaneControls : MonoBehaviour
         this.damageParticles.GetComponent<UnityEngine.ParticleSystem>().emissionRate = CustomFunctions.LerpEase(this.damageParticles.GetComponent<UnityEngine.ParticleSystem>().emissionRate, 0, 0.05F);
         this.rotation.x = this.rotation.x + this.brokenOffset.x;
         this.rotation.y = this.rotation.y + this.brokenOffset.y;
+    }
+    public virtual void crashedOnGround(bool water)
+    {
+        this.ResetPlaneToCenter();
+        this.crashResetPlane.Play();
     }
     public virtual void isPaused(bool paused)
     {
