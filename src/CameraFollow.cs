@@ -101,8 +101,8 @@ public class CameraFollow : MonoBehaviour {
 	//fed into chekcing if the game should follow the player - see above for details
 	public void ShouldFollow(bool Follow){
 		
-		// Passing true stops the camera following.
-		stopFollowing = Follow;
+		// Passing false stops the camera following.
+		stopFollowing = !Follow;
 		
 	}
 	
