@@ -92,6 +92,8 @@ namespace UnityEngine
 			foreach (var b in Scripts().Where(b => !b.started)) { b.started = true; Call(b, "Start"); }
 			foreach (var b in Scripts()) Call(b, "FixedUpdate");
 			Contacts();
+			// Scripts made in FixedUpdate or by a contact start before their first Update.
+			foreach (var b in Scripts().Where(b => !b.started)) { b.started = true; Call(b, "Start"); }
 			foreach (var b in Scripts()) Call(b, "Update");
 			foreach (var b in Scripts()) Call(b, "LateUpdate");
 			gui.Clear();
