@@ -46,6 +46,7 @@ public static partial class Scenes
 		Make("InFrontOfPlayerTarget", 0, 0, 200, plane);
 		var poly = plane.transform.Find("Poly")?.gameObject ?? Make("Poly", parent: plane);
 		Make("CloudParticles", parent: poly).AddComponent<ParticleSystem>();
+		// Smaller than the plane's own box, so a shot meets the plane first.
 		var crash = Make("PolyCollider", parent: poly);
 		crash.AddComponent<PolyCollider>().playerObject = plane;
 		var feel = crash.AddComponent<Collider>();
