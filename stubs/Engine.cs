@@ -89,19 +89,24 @@ namespace UnityEngine
 			Time.deltaTime = Time.timeScale / 60f;
 			Time.time += Time.deltaTime;
 			realTime += 1 / 60f;
-			// Scripts made during a Start also start before any Update, as in Unity.
-			for (var fresh = Scripts().Where(b => !b.started).ToList(); fresh.Count > 0; fresh = Scripts().Where(b => !b.started).ToList())
-				foreach (var b in fresh) { b.started = true; Call(b, "Start"); }
+			StartNew();
 			foreach (var b in Scripts()) Call(b, "FixedUpdate");
 			Contacts();
-			// Scripts made in FixedUpdate or by a contact start before their first Update.
-			foreach (var b in Scripts().Where(b => !b.started)) { b.started = true; Call(b, "Start"); }
+			StartNew();
 			foreach (var b in Scripts()) Call(b, "Update");
 			foreach (var b in Scripts()) Call(b, "LateUpdate");
 			gui.Clear();
 			foreach (var b in Scripts()) Call(b, "OnGUI");
 			foreach (var o in doomed.ToList()) Remove(o);
 			doomed.Clear();
+		}
+
+		// Start runs before a script's first FixedUpdate or Update, also for scripts made during a
+		// Start, a FixedUpdate or a contact, as in Unity.
+		static void StartNew()
+		{
+			for (var fresh = Scripts().Where(b => !b.started).ToList(); fresh.Count > 0; fresh = Scripts().Where(b => !b.started).ToList())
+				foreach (var b in fresh) { b.started = true; Call(b, "Start"); }
 		}
 
 		static List<MonoBehaviour> Scripts() => Live().Where(g => g.activeInHierarchy)

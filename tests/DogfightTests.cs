@@ -18,9 +18,7 @@ public class DogfightTests
 		Assert.Equal(-1, Plane("Player").reverse);
 		Assert.Contains(EnemyFires, play.Output);
 
-		// A held touch fires through the HUD, which sends ShootGun until issue 7; here the player
-		// fires as the HUD would, every 0.08 s.
-		for (int i = 0; i < 24; i++) { Plane("Player").Shoot(); play.Run("frames 5"); }
+		play.Run("down", "frames 120", "up");
 		var enemy = Plane("PlayerAI");
 		Assert.True(enemy.planeDead);
 		Assert.Equal("CrashGoal", enemy.targetCurrent.name);

@@ -21,7 +21,6 @@ public static partial class Scenes
 		var tower = Make("Tower", -700, 0, -1500);
 		tower.AddComponent<lookAtPlayer>();
 		Make("Radar", 0, 40, 0, tower).AddComponent<RotateObject>().axis = new Vector3(0, 90, 0);
-		GameObject.Find("GUI3DGame").AddComponent<BackButtonClearJava>();
 	}
 
 	// A plane with its sounds, its collider and the children PlaneControls looks for; an AI plane
