@@ -560,7 +560,7 @@ public class PlaneControls : MonoBehaviour
             if (!this.isAI)
             {
                 GameObject.Find("Main Camera").SendMessage("setScreenBlackAndWhite");
-                GameObject.Find("Main Camera").SendMessage("setVignetGoal", 5);
+                GameObject.Find("Main Camera").SendMessage("setVignetGoal", 5F);
             }
             this.targetCurrent = GameObject.Find("CrashGoal").transform;
             this.isAI = true;
