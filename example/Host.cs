@@ -96,7 +96,7 @@ public class Host
 
 	void Show(string name)
 	{
-		var objects = name == null ? Engine.Live().ToList() : new List<GameObject> { GameObject.Find(name) ?? throw new ArgumentException($"no object {name}") };
+		var objects = name == null ? Engine.Live() : new List<GameObject> { GameObject.Find(name) ?? throw new ArgumentException($"no object {name}") };
 		foreach (var g in objects)
 		{
 			var line = $"{g.name} {g.transform.position}";

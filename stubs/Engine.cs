@@ -74,7 +74,7 @@ namespace UnityEngine
 		public static void Load()
 		{
 			loaded = true;
-			Awaken(Live().Where(g => g.activeInHierarchy).SelectMany(g => g.components.OfType<MonoBehaviour>()).ToList());
+			Awaken(Active<MonoBehaviour>().ToList());
 		}
 
 		internal static void Awaken(IList<MonoBehaviour> scripts)
@@ -109,14 +109,16 @@ namespace UnityEngine
 				foreach (var b in fresh) { b.started = true; Call(b, "Start"); }
 		}
 
-		static List<MonoBehaviour> Scripts() => Live().Where(g => g.activeInHierarchy)
-			.SelectMany(g => g.components.OfType<MonoBehaviour>()).Where(b => b.enabled && !b.destroyed && !doomed.Contains(b)).ToList();
+		// The components of a kind on the objects that are live and active.
+		internal static IEnumerable<T> Active<T>() => Live().Where(g => g.activeInHierarchy).SelectMany(g => g.components.OfType<T>());
+
+		static List<MonoBehaviour> Scripts() => Active<MonoBehaviour>().Where(b => b.enabled && !b.destroyed && !doomed.Contains(b)).ToList();
 
 		// Overlapping colliders get their enter message once for each new contact.
 		static void Contacts()
 		{
 			var now = new HashSet<(Object, Object)>();
-			var all2D = Live().Where(g => g.activeInHierarchy).SelectMany(g => g.components.OfType<Collider2D>()).Where(c => c.enabled).ToList();
+			var all2D = Active<Collider2D>().Where(c => c.enabled).ToList();
 			for (int i = 0; i < all2D.Count; i++)
 				for (int j = i + 1; j < all2D.Count; j++)
 				{
@@ -135,7 +137,7 @@ namespace UnityEngine
 						Send(b.gameObject, "OnCollisionEnter2D", new Collision2D { gameObject = a.gameObject, collider = a }, SendMessageOptions.DontRequireReceiver);
 					}
 				}
-			var all3D = Live().Where(g => g.activeInHierarchy).SelectMany(g => g.components.OfType<Collider>()).Where(c => c.enabled).ToList();
+			var all3D = Active<Collider>().Where(c => c.enabled).ToList();
 			for (int i = 0; i < all3D.Count; i++)
 				for (int j = i + 1; j < all3D.Count; j++)
 				{
@@ -376,7 +378,7 @@ namespace UnityEngine
 		{
 			hit = default;
 			float best = float.MaxValue;
-			foreach (var c in Engine.Live().Where(g => g.activeInHierarchy).SelectMany(g => g.components.OfType<Collider>()).Where(c => c.enabled))
+			foreach (var c in Engine.Active<Collider>().Where(c => c.enabled))
 			{
 				if (c.Contains(ray.origin)) continue;
 				float near = 0, far = float.MaxValue;
