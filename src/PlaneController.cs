@@ -251,7 +251,7 @@ public class PlaneController : MonoBehaviour
 			// Example: z 0 -> 0.5 (frame 15); z 55 -> 0 (frame 0).
 			rotationIndexTemp = (-transform.localEulerAngles.z+rangeOfPlaneRotation)/(rangeOfPlaneRotation*2);
 		}else{
-			var z3 =  Mathf.Clamp(transform.localEulerAngles.z,rangeOfPlaneRotation,360);
+			var z3 =  Mathf.Clamp(transform.localEulerAngles.z,360-rangeOfPlaneRotation,360);
 			var temp3 = transform.localEulerAngles;
 			temp3.z = z3;
 			transform.localEulerAngles = temp3;

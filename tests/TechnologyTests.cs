@@ -17,6 +17,15 @@ public class TechnologyTests
 	}
 
 	[Fact]
+	public void AStrongTiltStopsTheRollAtItsLimit()
+	{
+		new Play("Technology").Run("tap", "tap", "tilt 0.95 0 -0.3", "frames 120");
+		var plane = GameObject.Find("Plane");
+		Assert.InRange(plane.transform.eulerAngles.z, 304.9f, 306);
+		Assert.Equal("Technology/Ailerons/Ailerons30", plane.GetComponent<SpriteRenderer>().sprite.name);
+	}
+
+	[Fact]
 	public void TheFrenchLessonLoadsTheFrenchFolders()
 	{
 		var play = new Play("Technology", "FR").Run("tap", "tap");
