@@ -127,23 +127,25 @@ public class PlaneControls : MonoBehaviour
     }
     public virtual void AIMovement()
     {
-        // When the current target is gone, each AI side switches to the other side's plane and
-        // takes it as its target.
+        // When the current target is gone, each AI side switches to the other side's plane, where
+        // there is one, and takes it as its target; with none the plane flies straight on.
         if (this.targetCurrent == null)
         {
-            if (this.gameObject.tag == "planeAI")
+            if (this.gameObject.tag == "planeAI" && GameObject.Find("PlayerHelpAI") != null)
             {
                 this.targetPlane = GameObject.Find("PlayerHelpAI").transform;
                 this.targetFrontOfPlane = GameObject.Find("PlayerHelpAI/InFrontOfPlayerTarget").transform;
                 this.aicurrentTarget = this.targetPlane.position;
             }
-            if (this.gameObject.tag == "planeHelpAI")
+            if (this.gameObject.tag == "planeHelpAI" && GameObject.Find("PlayerAI") != null)
             {
                 this.targetPlane = GameObject.Find("PlayerAI").transform;
                 this.targetFrontOfPlane = GameObject.Find("PlayerAI/InFrontOfPlayerTarget").transform;
                 this.aicurrentTarget = this.targetPlane.position;
             }
             this.targetCurrent = this.targetPlane;
+            if (this.targetCurrent == null)
+                return;
         }
         Vector3 v;
         v = default(Vector3);

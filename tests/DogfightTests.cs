@@ -71,4 +71,15 @@ public class DogfightTests
 		play.Run("frames 30");
 		Assert.InRange(Vector3.Distance(player.position, new Vector3(0, 600, -1000)), 0, 60);
 	}
+
+	[Fact]
+	public void TheEnemyFliesOnWhenItsTargetIsGone()
+	{
+		var play = new Play("Dogfight").Run("tap", "frames 30");
+		Object.Destroy(GameObject.Find("Player"));
+		var enemy = Play.At("PlayerAI");
+		play.Run("frames 60");
+		Assert.InRange(Vector3.Distance(enemy, Play.At("PlayerAI")), 40, 60);
+		Assert.Empty(play.Errors);
+	}
 }
