@@ -42,13 +42,12 @@ public class Arrow : MonoBehaviour {
 		//checks for the AI Challenge Level to see if the PlayerAI has been found and key it to the Arrows
 		if(target == null){
 			// Falls back from the named object to the tagged one. If neither exists, the arrow
-			// model is hidden.
+			// model is hidden until a target is found or set.
 			target = GameObject.Find("PlayerAI");
 			if (target == null)
 				target = GameObject.FindGameObjectWithTag("planeBuildingEnemy");
-				if (target == null)
-				childModel.GetComponent<Renderer>().enabled = false;
 		}
+		childModel.GetComponent<Renderer>().enabled = target != null;
 	}
 	
 

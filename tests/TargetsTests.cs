@@ -52,4 +52,17 @@ public class TargetsTests
 		play.Run("tap 617 463");
 		Assert.Contains("level asked for: 6", play.Output);
 	}
+
+	[Fact]
+	public void AnArrowWithNoTargetIsHiddenUntilAHitSetsTheNext()
+	{
+		var play = new Play("Targets");
+		Play.Script<Arrow>("Arrow").target = null;
+		play.Run("tap", "frames 60");
+		var model = GameObject.Find("ArrowModel").GetComponent<Renderer>();
+		Assert.False(model.enabled);
+		play.Run("down", "frames 30", "up");
+		Assert.Equal("Target2", Play.Script<Arrow>("Arrow").target.name);
+		Assert.True(model.enabled);
+	}
 }
