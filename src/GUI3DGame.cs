@@ -226,7 +226,7 @@ public class GUI3DGame : MonoBehaviour
 		navigationTargetsReached="Cibles atteintes : ";
 		bulletsUsedMessage="Balles tirées : ";
 
-		pullUpMessage="Glissez pour faire un tonneau";
+		pullUpMessage="Inclinez pour piloter";
 		upsideDown="Glissez pour faire un tonneau";
 
 		// French labels are longer, so their positions shift right by these fractions of the
@@ -608,7 +608,7 @@ public class GUI3DGame : MonoBehaviour
 				{
 					// A full-screen invisible repeat button turns any hold into fire, limited to
 					// one shot per shootRate seconds.
-					if (GUI.RepeatButton ( new Rect (0, 0, this.originalWidth, this.originalHeight), "", GUIStyle.none) == true && shootTimer>shootRate ) 
+					if (GUI.RepeatButton ( new Rect (0, 0, Screen.width, Screen.height), "", GUIStyle.none) == true && shootTimer>shootRate ) 
 					{
 					if (Application.platform == RuntimePlatform.WindowsEditor || Application.platform == RuntimePlatform.OSXEditor || Input.touchCount == 1) {
 
