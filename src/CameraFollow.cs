@@ -86,7 +86,7 @@ public class CameraFollow : MonoBehaviour {
 
 
 		// Default-variable cameras snap exactly onto the target, with no easing or noise.
-		if(useDefaultVariables == rtbTrue && pause == false && stopFollowing == false)
+		if(useDefaultVariables == rtbTrue && pause == false && stopFollowing == false && currentTargetPos != null)
 			transform.position = currentTargetPos.transform.position;
 		
 
