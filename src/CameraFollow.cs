@@ -53,9 +53,6 @@ public class CameraFollow : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 
-		var rtbTrue = true;
-		
-
 		// A destroyed Player makes targetPos compare as null. Rebinding waits until a new Player
 		// exists.
 		if(targetPos == null){
@@ -86,7 +83,7 @@ public class CameraFollow : MonoBehaviour {
 
 
 		// Default-variable cameras snap exactly onto the target, with no easing or noise.
-		if(useDefaultVariables == rtbTrue && pause == false && stopFollowing == false && currentTargetPos != null)
+		if(useDefaultVariables == true && pause == false && stopFollowing == false && currentTargetPos != null)
 			transform.position = currentTargetPos.transform.position;
 		
 
@@ -121,9 +118,7 @@ public class CameraFollow : MonoBehaviour {
 	}
 	
 	public void BombMode(bool bombMode){
-		var brmTrue = true;
-		
-		if(bombMode == brmTrue)
+		if(bombMode == true)
 			currentTargetPos = targetPosBomb;
 		else
 			currentTargetPos = targetPos;

@@ -16,9 +16,8 @@ public class CloseButtonTypes : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		var trueValue = true;
 		CustomFunctions.BlueHighlight(gameObject);
-		if(CustomFunctions.IsPressedUp(gameObject)==trueValue){
+		if(CustomFunctions.IsPressedUp(gameObject)==true){
 			planeManager.SendMessage("Close");
 		}
 	}//End of Update

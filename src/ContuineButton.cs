@@ -14,8 +14,7 @@ public class ContuineButton : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		var trueValue = true;
-		if(CustomFunctions.IsPressedUp(gameObject)==trueValue){
+		if(CustomFunctions.IsPressedUp(gameObject)==true){
 			// A tap only counts once the button has faded almost fully in, so a tap on a hidden
 			// button does nothing.
 			if(GetComponent<Renderer>().material.color.a>.9f){
@@ -29,7 +28,7 @@ public class ContuineButton : MonoBehaviour {
 		// Escape leaves for the menu scene without recording completion.
 		if(Input.GetKeyDown(KeyCode.Escape)) Application.LoadLevel("MultiMedia");
 		// Shown only after the scene has started and while no plane sits in the trigger box.
-		if(planeManager.GetComponent<PlaneManager>().experenceStart==trueValue&&!planeManager.GetComponent<PlaneManager>().planeInTriggerBox)
+		if(planeManager.GetComponent<PlaneManager>().experenceStart==true&&!planeManager.GetComponent<PlaneManager>().planeInTriggerBox)
 		CustomFunctions.Fade(gameObject,1f,.05f);
 		else CustomFunctions.Fade(gameObject,0,.05f);
 	}//End of Update

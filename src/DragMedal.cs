@@ -23,7 +23,6 @@ public class DragMedal : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		var trueValue = true;
 		// Rotation is reset every frame, so physics contacts can't tilt the medal.
 		transform.eulerAngles=new Vector3(0,0,0);
 		transform.localScale=CustomFunctions.LerpEaseVector(transform.localScale,targetScale,.02f);
@@ -31,7 +30,7 @@ public class DragMedal : MonoBehaviour {
 		transform.position=CustomFunctions.LerpEaseVector(transform.position,targetPos,translateSpeed);
 		// While held, the medal follows the touch with speed 1, which snaps it into place. On
 		// release it eases back to where it started at 0.1.
-		if(CustomFunctions.IsPressed(gameObject)==trueValue&&!inTriggerBox){
+		if(CustomFunctions.IsPressed(gameObject)==true&&!inTriggerBox){
 			translateSpeed=1;
 			// Records the touch and object positions once per press, so the medal keeps its grab
 			// offset instead of jumping its centre to the finger.
@@ -51,12 +50,11 @@ public class DragMedal : MonoBehaviour {
 	
 	//Collider for the medal and Zones
 	public virtual void OnCollisionEnter2D(Collision2D coll){
-		var trueValue = true;
 		// On a "special" zone the medal locks in, disables its collider so it can't trigger again,
 		// and shrinks and fades into the zone.
 		if(coll.gameObject.tag=="special"){
 			GetComponent<AudioSource>().Play();
-			inTriggerBox=trueValue;
+			inTriggerBox=true;
 			GetComponent<Collider2D>().enabled=false;
 			alpha=0;
 			targetScale = new Vector3(0,0,0);

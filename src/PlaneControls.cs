@@ -225,8 +225,6 @@ public class PlaneControls : MonoBehaviour
     }
     public virtual void KeepAboveGround()
     {
-        bool ap;
-        ap = true;
         RaycastHit hitinfo;
         hitinfo = default(RaycastHit);
         Ray ray;
@@ -235,7 +233,7 @@ public class PlaneControls : MonoBehaviour
         // The ground push applies only while the downward ray hits something under
         // groundDistanceLimit that is neither a landing strip nor any object whose tag contains
         // "plane", so planes flying over each other are never pushed.
-        if (Physics.Raycast(ray, out hitinfo) && hitinfo.distance < this.groundDistanceLimit && hitinfo.collider.gameObject.tag != "landingStrip" && hitinfo.collider.gameObject.tag.Contains("plane") != ap)
+        if (Physics.Raycast(ray, out hitinfo) && hitinfo.distance < this.groundDistanceLimit && hitinfo.collider.gameObject.tag != "landingStrip" && hitinfo.collider.gameObject.tag.Contains("plane") != true)
             if (Vector3.Dot(this.transform.up, Vector3.down) < 0 && this.reverse == 1 || Vector3.Dot(this.transform.up, Vector3.down) > 0 && this.reverse == -1)
             {
                 float d;
@@ -286,7 +284,7 @@ public class PlaneControls : MonoBehaviour
             this.currentlyLanding = false;
         // Hitting the strip within 5 units while pull-up is flagged is a crash: the plane is reset
         // to the centre instead of landing.
-        if (Physics.Raycast(ray, out hitinfo) && hitinfo.distance < 5 && hitinfo.collider.gameObject.tag == "landingStrip" && this.playerNeedsToPullUp == ap)
+        if (Physics.Raycast(ray, out hitinfo) && hitinfo.distance < 5 && hitinfo.collider.gameObject.tag == "landingStrip" && this.playerNeedsToPullUp == true)
         {
             this.ResetPlaneToCenter();
             this.crashResetPlane.Play();
@@ -380,8 +378,6 @@ public class PlaneControls : MonoBehaviour
     }
     public virtual void Movement()
     {
-        bool ab;
-        ab = true;
         // Two fingers, or P in the editor, act as an air brake; planeAudio then stops easing speed
         // back to cruise.
         if (Input.touchCount >= 2 || Input.GetKey(KeyCode.P))
@@ -397,7 +393,7 @@ public class PlaneControls : MonoBehaviour
         if (Application.platform == RuntimePlatform.WindowsEditor || Application.platform == RuntimePlatform.OSXEditor)
         {
             this.gyro = new Vector3((-Input.mousePosition.x * 0.1F), (Input.mousePosition.y * 0.1F), (float)(0));
-            if (this.setOffset == ab)
+            if (this.setOffset == true)
             {
                 this.offset = this.gyro;
                 this.setOffset = false;
@@ -406,7 +402,7 @@ public class PlaneControls : MonoBehaviour
         }
         else
         {
-            if (this.setOffset == ab)
+            if (this.setOffset == true)
             {
                 // On the first reading the device's holding angle picks the pitch axis: when z is
                 // large (over 0.6) the y-based reading is used, since z alone changes little near
@@ -415,7 +411,7 @@ public class PlaneControls : MonoBehaviour
                     this.useYAxis = false;
                 else
                     this.useYAxis = true;
-                if (this.useYAxis == ab)
+                if (this.useYAxis == true)
                 {
                     float f;
                     f = 0F;
@@ -432,7 +428,7 @@ public class PlaneControls : MonoBehaviour
                 this.setOffset = false;
             }
             this.tempAccX = CustomFunctions.LerpEase(this.tempAccX, Input.acceleration.x - this.offsetZ, 0.1F);
-            if (this.useYAxis == ab)
+            if (this.useYAxis == true)
             {
                 float g;
                 g = 0F;
@@ -523,8 +519,6 @@ public class PlaneControls : MonoBehaviour
     }
     public virtual void Shoot()
     {
-        bool i;
-        i = true;
         this.fire.Play();
         RaycastHit ray;
         ray = default(RaycastHit);
@@ -544,7 +538,7 @@ public class PlaneControls : MonoBehaviour
                 GameObject waterinst;
                 waterinst = (GameObject)(UnityEngine.Object.Instantiate(UnityEngine.Resources.Load(RuntimeServices.op_Addition("3DGame/particle", str)) as GameObject, ray.point, Quaternion.Euler((float)(270), (float)(0), (float)(0))));
             }
-            if (ray.collider.gameObject.tag.Contains("plane") == i)
+            if (ray.collider.gameObject.tag.Contains("plane") == true)
                 ray.collider.gameObject.SendMessage("Hit");
         }
     }

@@ -39,9 +39,8 @@ public class PlaneManager : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		var trueValue = true;
 		//PLANE DESCRIPTION SWITCH
-		if(planeInTriggerBox==trueValue&&experenceStart==trueValue){
+		if(planeInTriggerBox==true&&experenceStart==true){
 			// The plane number is the sixth character of the name in the box, so names need a
 			// digit at index 5 or int.Parse throws.
 			numInTriggerBox=int.Parse(planeNameInBox.Substring(5,1));
@@ -72,7 +71,7 @@ public class PlaneManager : MonoBehaviour {
 				}
 			// This message goes out every frame while a plane is in the box.
 			GameObject.Find("NextBar").SendMessage("SlideInNext");
-		}else if(experenceStart==trueValue){
+		}else if(experenceStart==true){
 			CustomFunctions.Fade(planeDescription,0,.05f);
 			CustomFunctions.Fade(closeButton,0,.05f);
 			// When no plane is in the box, all three engines play together and their volume eases
@@ -88,17 +87,16 @@ public class PlaneManager : MonoBehaviour {
 		
 		
 		// The first tap starts the scene and disables this collider, so it only happens once.
-		if(CustomFunctions.IsPressedUp(gameObject)==trueValue){
-			experenceStart=trueValue;
+		if(CustomFunctions.IsPressedUp(gameObject)==true){
+			experenceStart=true;
 			GetComponent<Collider2D>().enabled=false;
 		}
-		 if(experenceStart==trueValue)CustomFunctions.Fade(gameObject,0,.05f);
+		 if(experenceStart==true)CustomFunctions.Fade(gameObject,0,.05f);
 	}//end Update
 	
 	//COLOSE FOR BUTTON
 	public virtual void Close(){
-		var trueValue = true;
-		if(planeInTriggerBox==trueValue){
+		if(planeInTriggerBox==true){
 			planeInTriggerBox=false;
 			// The lookup uses planeNameInBox before it is reset to "none".
 			GameObject.Find(planeNameInBox).GetComponent<Planes>().planeTouched=false;

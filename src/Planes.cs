@@ -24,13 +24,12 @@ public class Planes : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		var trueValue = true;
 		transform.position=CustomFunctions.LerpEaseVector(transform.position,targetPos,translateSpeed);
 		// A plane in the box stays there until PlaneManager's Close clears planeTouched.
-		if(planeTouched==trueValue) return;
+		if(planeTouched==true) return;
 		// Once the scene has started, a held plane follows the touch with its grab offset, as a
 		// medal does.
-		if(planeManager.GetComponent<PlaneManager>().experenceStart==trueValue&&CustomFunctions.IsPressed(gameObject)==trueValue){
+		if(planeManager.GetComponent<PlaneManager>().experenceStart==true&&CustomFunctions.IsPressed(gameObject)==true){
 			translateSpeed=1;
 			if(!offset){
 				offsetPos=CustomFunctions.GetTouchLoc();
@@ -42,8 +41,8 @@ public class Planes : MonoBehaviour {
 			// Dropped on the box while it is empty, the plane stays there and tells PlaneManager;
 			// anywhere else it eases back home.
 			if(offset&&box.GetComponent<Collider2D>().OverlapPoint(transform.position)&&!planeManager.GetComponent<PlaneManager>().planeInTriggerBox){
-				planeTouched=trueValue;
-				planeManager.GetComponent<PlaneManager>().planeInTriggerBox=trueValue;
+				planeTouched=true;
+				planeManager.GetComponent<PlaneManager>().planeInTriggerBox=true;
 				planeManager.GetComponent<PlaneManager>().planeNameInBox=gameObject.name;
 			}else{
 				translateSpeed=.1f;

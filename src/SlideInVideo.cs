@@ -17,8 +17,7 @@ public class SlideInVideo : MonoBehaviour {
 	void Update () {
 		// Slides the video up to y = 0 once the plane has been tapped, and leaves it wherever it
 		// is before then.
-		var trueValue = true;
-		if(plane.GetComponent<WarPlane>().experenceStart==trueValue){
+		if(plane.GetComponent<WarPlane>().experenceStart==true){
 			// LerpEase with 0.05 closes a share of the gap each frame, so the video settles toward
 			// 0 without a fixed end time.
 			transform.position=new Vector3(transform.position.x,CustomFunctions.LerpEase(transform.position.y,0,.05f),transform.position.z);

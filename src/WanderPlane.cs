@@ -143,7 +143,6 @@ public class WanderPlane : MonoBehaviour
 	
 	public void Update ()
 	{
-		bool onHUD = true;
 		
 		if(Time.frameCount % speedOfProp == 0){
 			if (((GetComponent(typeof(SpriteRenderer))) as SpriteRenderer).sprite == frame1) ((GetComponent(typeof(SpriteRenderer))) as SpriteRenderer).sprite = frame2;
@@ -167,7 +166,7 @@ public class WanderPlane : MonoBehaviour
 		}
 		// A tap on a special plane reports its number, and any other tap reports a wrong pick.
 		// Special planes play the "correct" clip set in Start.
-		if(CustomFunctions.IsPressedUp(gameObject) == onHUD){
+		if(CustomFunctions.IsPressedUp(gameObject) == true){
 			if(chosenPlane == true) GameObject.Find("WanderPlaneManager").SendMessage("PlaneFound", planeNum);
 			else GameObject.Find("WanderPlaneManager").SendMessage("WrongMessage");
 			

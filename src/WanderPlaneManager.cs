@@ -57,15 +57,14 @@ public class WanderPlaneManager : MonoBehaviour
 	
 	public void Update ()
 	{
-		bool inViewOrObser = true;
 		
 		// Fade runs every frame toward textAlpha; the message handlers only change that target.
 		CustomFunctions.Fade(gameObject, textAlpha, 0.05f);
 		
-		if(CustomFunctions.IsPressedUp(gameObject) == inViewOrObser){
+		if(CustomFunctions.IsPressedUp(gameObject) == true){
 			// After a find, a tap starts a new wave and resets the found state. With
 			// maxWavesOfPlanes = 2, at most three waves ever run.
-			if(planeFound == inViewOrObser  && numText < maxWavesOfPlanes){
+			if(planeFound == true  && numText < maxWavesOfPlanes){
 				gameObject.transform.GetChild(0).GetComponent<AudioSource>().Play();
 				SpawnPlanes(spawnAmount);
 				planeFound = false;
@@ -76,7 +75,7 @@ public class WanderPlaneManager : MonoBehaviour
 			}
 			// experienceDone is set only when a plane is found during the last wave, so the tap
 			// after that find ends the activity.
-			if(experienceDone == inViewOrObser){
+			if(experienceDone == true){
 				Object.Destroy(GameObject.Find("clickMessage"));
 				GameObject.Find("NextBar").SendMessage("SlideOutNext");
 			}

@@ -62,10 +62,9 @@ public class WarPlane : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-	   var trueValue = true;
 		// Only the first tap counts. The collider is switched off straight away, so later taps
 		// never reach IsPressedUp.
-		if(!experenceStart&&CustomFunctions.IsPressedUp(gameObject)==trueValue){
+		if(!experenceStart&&CustomFunctions.IsPressedUp(gameObject)==true){
 			experenceStart=true;
 			GetComponent<Collider2D>().enabled=false;
 		}
@@ -73,7 +72,7 @@ public class WarPlane : MonoBehaviour {
 		CustomFunctions.Fade(arrow,arrowAlpha,.05f);
 
 
-        if (experenceStart == trueValue && idle == trueValue){
+        if (experenceStart == true && idle == true){
             lockInput = false;
             // The mode is empty only on the first pass after the start tap. This begins the chain
             // Immelmann, then BarrelRoll, then Deflection, then END.
@@ -132,11 +131,10 @@ public class WarPlane : MonoBehaviour {
 	/// the same mode.
 	/// </summary>
 	public virtual void VideoDone(){
-		var trueValue = true;
 		GameObject.Find("PlaneEngineSound").GetComponent<AudioSource>().Play();
 		// Deflection is the last manoeuvre, and END makes Update slide out the next bar.
-		if(warefareMode=="Deflection"&&playedMovie==trueValue) warefareMode="END";
-		else if(warefareMode=="BarrelRoll"&&playedMovie==trueValue){
+		if(warefareMode=="Deflection"&&playedMovie==true) warefareMode="END";
+		else if(warefareMode=="BarrelRoll"&&playedMovie==true){
 			warefareMode="Deflection";
 			if(GameObject.Find("MovieTexture"+warefareMode)==null){
 				Destroy(GameObject.Find("Par"+warefareMode));
@@ -154,7 +152,7 @@ public class WarPlane : MonoBehaviour {
 			if(!GetComponent<AudioSource>().isPlaying) GetComponent<AudioSource>().Play();
 			
 			
-		}else if(warefareMode=="Immelmann"&&playedMovie==trueValue){
+		}else if(warefareMode=="Immelmann"&&playedMovie==true){
 			warefareMode="BarrelRoll";
 			if(GameObject.Find("MovieTexture"+warefareMode)==null){
 				Destroy(GameObject.Find("Par"+warefareMode));

@@ -18,8 +18,7 @@ public class startInstruct : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		var trueValue = true;
 		CustomFunctions.Fade(gameObject,alpha,.05f);
-		if(plane.GetComponent<WarPlane>().experenceStart==trueValue)alpha=0;
+		if(plane.GetComponent<WarPlane>().experenceStart==true)alpha=0;
 	}//End of Update
 }//End of Script
