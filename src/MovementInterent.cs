@@ -356,7 +356,7 @@ public class MovementInterent : MonoBehaviour
 		// hits something.
 		if (Physics.Raycast(transform.position, transform.forward, out hit))
 		{			
-			var ctshoot = ((GameObject)Instantiate(Resources.Load("3DGame/smoke") as GameObject, transform.position, transform.rotation));
+			var ctshoot = Instantiate(Resources.Load("3DGame/smoke") as GameObject, transform.position, transform.rotation);
 			LineRenderer linet = ((LineRenderer)ctshoot.GetComponent(typeof(LineRenderer)));
 			linet.SetPosition(0, transform.position);
 			linet.SetPosition(1, hit.point);
@@ -365,7 +365,7 @@ public class MovementInterent : MonoBehaviour
 			{
 				// The prefab name comes from the collider name, so it resolves to particlewater or
 				// particleground.
-				var water = ((GameObject)Instantiate(Resources.Load("3DGame/particle" + name) as GameObject, hit.point, Quaternion.Euler(270, 0, 0)));
+				var water = Instantiate(Resources.Load("3DGame/particle" + name) as GameObject, hit.point, Quaternion.Euler(270, 0, 0));
 			}
 			if (hit.collider.gameObject.tag == "target")
 			{

@@ -22,7 +22,7 @@ public class Pillar : MonoBehaviour
 		orgScaleY = transform.localScale.y;
 		int tempScale = 0;
 		Vector3 tempPosition = transform.localScale;
-		tempPosition.y = (float)tempScale;
+		tempPosition.y = tempScale;
 		transform.localScale = tempPosition;
 	}
 
@@ -34,7 +34,7 @@ public class Pillar : MonoBehaviour
 		
 		float tempScale = CustomFunctions.LerpEase(transform.localScale.y, orgScaleY, 0.05f);
 		Vector3 tempPosition = transform.localScale;
-		tempPosition.y = (float)tempScale;
+		tempPosition.y = tempScale;
 		transform.localScale = tempPosition;
 	}
 	#endregion

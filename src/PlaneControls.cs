@@ -70,16 +70,16 @@ public class PlaneControls : MonoBehaviour
     {
         this.sensitivity = 300;
         this.sensitivityX = 300;
-        this.collDistanceMin = (float)(2);
+        this.collDistanceMin = 2;
         this.setOffset = true;
-        this.speedOfPlane = (float)(100);
+        this.speedOfPlane = 100;
         this.OrgSpeedOfPlane = this.speedOfPlane;
         this.reverse = 1;
-        this.maxHeight = (float)(2000);
-        this.keepBelowCeilingSensitivity = (float)(9);
-        this.maxBoundary = new Vector2((float)(1650), (float)(2200));
-        this.mixBoundary = new Vector2((float)(-6000), (float)(-2880));
-        this.groundDistanceLimit = (float)(100);
+        this.maxHeight = 2000;
+        this.keepBelowCeilingSensitivity = 9;
+        this.maxBoundary = new Vector2(1650, 2200);
+        this.mixBoundary = new Vector2(-6000, -2880);
+        this.groundDistanceLimit = 100;
         // Engine and pull-up sounds start muted and the plane starts paused until isPaused(false)
         // arrives.
         this.pullUpSound.volume = 0F;
@@ -96,7 +96,7 @@ public class PlaneControls : MonoBehaviour
         if (this.gameObject.tag == "planeAI" || this.gameObject.tag == "planeHelpAI")
         {
             this.isAI = true;
-            this.speedOfPlane = (float)(50);
+            this.speedOfPlane = 50;
             this.OrgSpeedOfPlane = this.speedOfPlane;
             UnityEngine.Object.Destroy(this.transform.Find("Arrow").gameObject);
             UnityEngine.Object.Destroy(this.transform.Find("crosshair").gameObject);
@@ -120,9 +120,9 @@ public class PlaneControls : MonoBehaviour
             this.gameObject.name = "PlayerHelpAI";
         }
         this.health = 10;
-        this.planeStallCounter = (float)(20);
-        this.aiTurnSpeed = (float)(3);
-        this.damageParticles.GetComponent<UnityEngine.ParticleSystem>().emissionRate = (float)(0);
+        this.planeStallCounter = 20;
+        this.aiTurnSpeed = 3;
+        this.damageParticles.GetComponent<UnityEngine.ParticleSystem>().emissionRate = 0;
         this.targetCurrent = this.targetPlane;
     }
     public virtual void AIMovement()
@@ -209,14 +209,14 @@ public class PlaneControls : MonoBehaviour
             }
             if (!this.audioWind.isPlaying)
                 this.audioWind.Play();
-            this.audioEngine.volume = (float)(1);
+            this.audioEngine.volume = 1;
         }
         else
         {
             this.audioWind.Stop();
-            this.audioEngine.volume = (float)(0);
+            this.audioEngine.volume = 0;
             // While paused the plane still coasts, slowing toward zero instead of stopping dead.
-            this.speedOfPlane = CustomFunctions.LerpEase(this.speedOfPlane, (float)(0), 0.05F);
+            this.speedOfPlane = CustomFunctions.LerpEase(this.speedOfPlane, 0, 0.05F);
         }
         // Rotation is kept in the rotation field and written each step; the transform is never the
         // source, which is why ResetPlaneToCenter copies eulerAngles back.
@@ -277,7 +277,7 @@ public class PlaneControls : MonoBehaviour
             {
                 this.pause = true;
                 if (!this.isAI)
-                    GameObject.Find("CameraLocP").transform.Translate(new Vector3((float)(0), (float)(0), (float)(10)));
+                    GameObject.Find("CameraLocP").transform.Translate(new Vector3(0, 0, 10));
             }
         }
         else
@@ -306,12 +306,12 @@ public class PlaneControls : MonoBehaviour
     public virtual void KeepBelowCeiling()
     {
         float ceilingPos;
-        ceilingPos = (float)(0);
+        ceilingPos = 0;
         // ceilingPos is height as a fraction of maxHeight; clouds appear above half the ceiling,
         // e.g. at 1500 of 2000 the fraction 0.75 gives 500 particles.
         ceilingPos = this.transform.position.y / this.maxHeight;
         if (!this.isAI)
-            this.clouldParticles.GetComponent<UnityEngine.ParticleSystem>().maxParticles = (int)(2000 * Mathf.Clamp((ceilingPos - 0.5F), (float)(0), (float)(1)));
+            this.clouldParticles.GetComponent<UnityEngine.ParticleSystem>().maxParticles = (int)(2000 * Mathf.Clamp((ceilingPos - 0.5F), 0, 1));
         if (this.transform.position.y > this.maxHeight)
             if (this.reverse == 1)
             {
@@ -365,7 +365,7 @@ public class PlaneControls : MonoBehaviour
     }
     public virtual void ResetPlaneToCenter()
     {
-        this.transform.position = new Vector3((float)(0), (float)(600), (float)(-1000));
+        this.transform.position = new Vector3(0, 600, -1000);
         this.transform.forward = GameObject.Find("Arrow").transform.forward;
         this.rotation = this.transform.eulerAngles;
         this.reverse = 1;
@@ -392,7 +392,7 @@ public class PlaneControls : MonoBehaviour
         // zero point so the plane starts level wherever the mouse is.
         if (Application.platform == RuntimePlatform.WindowsEditor || Application.platform == RuntimePlatform.OSXEditor)
         {
-            this.gyro = new Vector3((-Input.mousePosition.x * 0.1F), (Input.mousePosition.y * 0.1F), (float)(0));
+            this.gyro = new Vector3((-Input.mousePosition.x * 0.1F), (Input.mousePosition.y * 0.1F), 0);
             if (this.setOffset == true)
             {
                 this.offset = this.gyro;
@@ -439,7 +439,7 @@ public class PlaneControls : MonoBehaviour
             }
             else
                 this.tempAccZ = CustomFunctions.LerpEase(this.tempAccZ, -((Input.acceleration.z - this.offsetX) * 200), 0.1F);
-            this.gyro = new Vector3((this.tempAccX * 125), -this.tempAccZ, (float)(0));
+            this.gyro = new Vector3((this.tempAccX * 125), -this.tempAccZ, 0);
         }
         // The swap turns device x/y into pitch and yaw; both are clamped to ±70 so each step turns
         // at most 1.4 degrees.
@@ -448,15 +448,15 @@ public class PlaneControls : MonoBehaviour
         temp = this.gyro.x;
         this.gyro.x = -this.gyro.y;
         this.gyro.y = temp;
-        this.gyro.x = Mathf.Clamp(this.gyro.x, (float)(-70), (float)(70));
-        this.gyro.y = Mathf.Clamp(this.gyro.y, (float)(-70), (float)(70));
+        this.gyro.x = Mathf.Clamp(this.gyro.x, -70, 70);
+        this.gyro.y = Mathf.Clamp(this.gyro.y, -70, 70);
         // reverse flips pitch while upside down so tilting back still lifts the nose relative to
         // the screen.
         this.rotation.x = this.rotation.x + this.gyro.x / 50 * this.reverse;
         this.rotation.y = this.rotation.y + this.gyro.y / 50;
         // Roll follows yaw input, plus offSetZ which eases toward ±180 during a flip at 2% per
         // step.
-        this.rotation.z = Mathf.Clamp(- this.gyro.y, (float)(-70), (float)(70)) + this.offSetZ;
+        this.rotation.z = Mathf.Clamp(- this.gyro.y, -70, 70) + this.offSetZ;
         this.offSetZ = CustomFunctions.LerpEase(this.offSetZ, this.offSetZGoal, 0.02F);
     }
     public virtual void Flip(string direction)
@@ -525,7 +525,7 @@ public class PlaneControls : MonoBehaviour
         if (Physics.Raycast(this.transform.position, this.transform.forward, out ray))
         {
             GameObject smokeInstance;
-            smokeInstance = (GameObject)(UnityEngine.Object.Instantiate(UnityEngine.Resources.Load("3DGame/smoke") as GameObject, this.transform.position, this.transform.rotation));
+            smokeInstance = UnityEngine.Object.Instantiate(UnityEngine.Resources.Load("3DGame/smoke") as GameObject, this.transform.position, this.transform.rotation);
             LineRenderer linerender;
             linerender = (LineRenderer)(smokeInstance.GetComponent(typeof(LineRenderer)));
             linerender.SetPosition(0, this.transform.position);
@@ -536,7 +536,7 @@ public class PlaneControls : MonoBehaviour
             if (str == "water" || str == "terrain")
             {
                 GameObject waterinst;
-                waterinst = (GameObject)(UnityEngine.Object.Instantiate(UnityEngine.Resources.Load(RuntimeServices.op_Addition("3DGame/particle", str)) as GameObject, ray.point, Quaternion.Euler((float)(270), (float)(0), (float)(0))));
+                waterinst = UnityEngine.Object.Instantiate(UnityEngine.Resources.Load(RuntimeServices.op_Addition("3DGame/particle", str)) as GameObject, ray.point, Quaternion.Euler(270, 0, 0));
             }
             if (ray.collider.gameObject.tag.Contains("plane") == true)
                 ray.collider.gameObject.SendMessage("Hit");
@@ -548,7 +548,7 @@ public class PlaneControls : MonoBehaviour
         // health 10 the drift is at most 360/4000 degrees per step.
         this.brokenOffset = UnityEngine.Random.rotation.eulerAngles / (this.health * 400);
         this.health--;
-        this.damageParticles.GetComponent<UnityEngine.ParticleSystem>().emissionRate = (float)(250);
+        this.damageParticles.GetComponent<UnityEngine.ParticleSystem>().emissionRate = 250;
         // At zero health the plane becomes AI-driven toward the crash goal at speed 150, so the
         // player loses control.
         if (this.health <= 0)
@@ -561,7 +561,7 @@ public class PlaneControls : MonoBehaviour
             this.targetCurrent = GameObject.Find("CrashGoal").transform;
             this.isAI = true;
             this.planeDead = true;
-            this.OrgSpeedOfPlane = (float)(150);
+            this.OrgSpeedOfPlane = 150;
         }
     }
     public virtual void Damage()

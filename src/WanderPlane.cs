@@ -52,7 +52,7 @@ public class WanderPlane : MonoBehaviour
 		
 		transform.localScale = transform.localScale + new Vector3(scaleOffset, scaleOffset, scaleOffset);
 		
-		GetComponent<Renderer>().material.color = new Color(scaleOffset+0.8f, scaleOffset+0.8f, scaleOffset + 0.8f, (float) 1);
+		GetComponent<Renderer>().material.color = new Color(scaleOffset+0.8f, scaleOffset+0.8f, scaleOffset + 0.8f, 1);
 		
 		planeManager = GameObject.Find("WanderPlaneManager");
 		
@@ -119,7 +119,7 @@ public class WanderPlane : MonoBehaviour
 				speedOfPlane = 1;
 				// Plane 3 duplicates its first child. Child 0 then moves +1 and child 1 moves -1
 				// along local x.
-				GameObject spawnedBack = Instantiate(gameObject.transform.GetChild(0).gameObject, gameObject.transform.GetChild(0).position, transform.rotation) as GameObject;
+				GameObject spawnedBack = Instantiate(gameObject.transform.GetChild(0).gameObject, gameObject.transform.GetChild(0).position, transform.rotation);
 				spawnedBack.transform.parent = gameObject.transform;		
 			
 				
@@ -238,13 +238,13 @@ public class WanderPlane : MonoBehaviour
 					break;
 				case 3: 
 					
-					targetRandomFound = new Vector3((float) Random.Range(-13, -12), (float) Random.Range(-10, 8 ), 0);
+					targetRandomFound = new Vector3(Random.Range(-13, -12), Random.Range(-10, 8 ), 0);
 				
 					break;
 				
 				case 4: 
 					
-					targetRandomFound = new Vector3((float)Random.Range(13, 12), (float)Random.Range(-10, 8 ), 0);
+					targetRandomFound = new Vector3(Random.Range(13, 12), Random.Range(-10, 8 ), 0);
 				
 					break;
 					

@@ -84,7 +84,7 @@ public class WarPlane : MonoBehaviour {
                 if (GameObject.Find("MovieTexture" + warefareMode) == null){
                     Destroy(GameObject.Find("Par" + warefareMode));
                     GameObject par = null;
-                    par = Instantiate(Resources.Load("AirWarfare/Par" + warefareMode) as GameObject) as GameObject;
+                    par = Instantiate(Resources.Load("AirWarfare/Par" + warefareMode) as GameObject);
                     par.name = "Par" + warefareMode;
                 }else GameObject.Find("Par" + warefareMode).transform.GetChild(0).gameObject.SetActive(true);
 				// The arrow points right for Immelmann, matching the RIGHT swipe checked below.
@@ -139,7 +139,7 @@ public class WarPlane : MonoBehaviour {
 			if(GameObject.Find("MovieTexture"+warefareMode)==null){
 				Destroy(GameObject.Find("Par"+warefareMode));
 				GameObject par=null;
-				par=Instantiate(Resources.Load("AirWarfare/Par"+warefareMode)as GameObject)as GameObject;
+				par=Instantiate(Resources.Load("AirWarfare/Par"+warefareMode)as GameObject);
 				par.name="Par"+warefareMode;
 			}else GameObject.Find("Par"+warefareMode).transform.GetChild(0).gameObject.SetActive(true);
 			
@@ -157,7 +157,7 @@ public class WarPlane : MonoBehaviour {
 			if(GameObject.Find("MovieTexture"+warefareMode)==null){
 				Destroy(GameObject.Find("Par"+warefareMode));
 				GameObject par=null;
-				par=Instantiate(Resources.Load("AirWarfare/Par"+warefareMode)as GameObject)as GameObject;
+				par=Instantiate(Resources.Load("AirWarfare/Par"+warefareMode)as GameObject);
 				par.name="Par"+warefareMode;
 			}else GameObject.Find("Par"+warefareMode).transform.GetChild(0).gameObject.SetActive(true);
 			// The arrow points up for BarrelRoll, matching the UP swipe.
