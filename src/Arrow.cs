@@ -98,10 +98,8 @@ public class Arrow : MonoBehaviour {
 	/// </summary>
 	public void PointToCenter(){
 		
-		float x = 0;
-		
 		//find the center f the stage to point the arrows towards and becoming visible because you're out of bounds
-		Vector3 Center = new Vector3(x, transform.position.y, 0);
+		Vector3 Center = new Vector3(0, transform.position.y, 0);
 		
 		//quaternian calulations
 		Quaternion rotation = Quaternion.LookRotation(Center - transform.position);

@@ -365,7 +365,7 @@ public class MovementInterent : MonoBehaviour
 			{
 				// The prefab name comes from the collider name, so it resolves to particlewater or
 				// particleground.
-				var water = Instantiate(Resources.Load("3DGame/particle" + name) as GameObject, hit.point, Quaternion.Euler(270, 0, 0));
+				Instantiate(Resources.Load("3DGame/particle" + name) as GameObject, hit.point, Quaternion.Euler(270, 0, 0));
 			}
 			if (hit.collider.gameObject.tag == "target")
 			{

@@ -20,9 +20,8 @@ public class Pillar : MonoBehaviour
 	public void Start()
 	{
 		orgScaleY = transform.localScale.y;
-		int tempScale = 0;
 		Vector3 tempPosition = transform.localScale;
-		tempPosition.y = tempScale;
+		tempPosition.y = 0;
 		transform.localScale = tempPosition;
 	}
 

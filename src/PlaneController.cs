@@ -100,8 +100,6 @@ public class PlaneController : MonoBehaviour
 		mods.a=0;
 		GetComponent<Renderer>().material.color 		 = mods;
 		
-		string language = ((AppManager)GameObject.Find("AppManager").GetComponent(typeof(AppManager))).language;
-		
 		introVoice = Resources.Load("Technology/"+language+"/Audio/Intro to Control Surfaces") as AudioClip;
 		aileronVoice = Resources.Load("Technology/"+language+"/Audio/Expl of Ailerons") as AudioClip;
 		elevatorVoice = Resources.Load("Technology/"+language+"/Audio/Expl of Elevators") as AudioClip;
@@ -309,10 +307,8 @@ public class PlaneController : MonoBehaviour
 		// At the offset pose the target is -14; each unit of change moves it 15.
 		tempPos =  CustomFunctions.LerpEase(tempPos,(tempCleanY-offset)*15-14,0.05f);
 		
-		var y = tempPos;
-		
 		var temp = background.transform.position;
-		temp.y = y;
+		temp.y = tempPos;
 		background.transform.position = temp;
 		
 		var y2 = Mathf.Clamp(background.transform.position.y,-maxBackgroundPos.y,-4);

@@ -148,10 +148,8 @@ public class PlaneControls : MonoBehaviour
                 return;
         }
         Vector3 v;
-        v = default(Vector3);
         v = this.targetCurrent.position - this.transform.position;
         Quaternion q;
-        q = default(Quaternion);
         // Turning is a fraction of deltaTime/aiTurnSpeed per step toward the target; with
         // aiTurnSpeed 3 and a 0.02 step the plane closes about 0.7% of the remaining angle each
         // step.
@@ -162,7 +160,6 @@ public class PlaneControls : MonoBehaviour
         Vector3 vdifA = default(Vector3);
         if (!this.planeDead)
         {
-            vdifA = default(Vector3);
             // The yaw change since last step drives the bank: a yaw change of 0.3 degrees asks for
             // a 30 degree roll the other way, eased at 5% per step.
             vdifA = this.rotation - this.aiPreviousRotation;
@@ -226,9 +223,7 @@ public class PlaneControls : MonoBehaviour
     public virtual void KeepAboveGround()
     {
         RaycastHit hitinfo;
-        hitinfo = default(RaycastHit);
         Ray ray;
-        ray = default(Ray);
         ray = new Ray(this.transform.position, - Vector3.up);
         // The ground push applies only while the downward ray hits something under
         // groundDistanceLimit that is neither a landing strip nor any object whose tag contains
@@ -306,7 +301,6 @@ public class PlaneControls : MonoBehaviour
     public virtual void KeepBelowCeiling()
     {
         float ceilingPos;
-        ceilingPos = 0;
         // ceilingPos is height as a fraction of maxHeight; clouds appear above half the ceiling,
         // e.g. at 1500 of 2000 the fraction 0.75 gives 500 particles.
         ceilingPos = this.transform.position.y / this.maxHeight;
@@ -414,7 +408,6 @@ public class PlaneControls : MonoBehaviour
                 if (this.useYAxis == true)
                 {
                     float f;
-                    f = 0F;
                     // 1 + y maps tilt toward 0..2 and is negated when the screen faces up, so both
                     // holding sides read the same way.
                     f = 1 + Input.acceleration.y;
@@ -431,7 +424,6 @@ public class PlaneControls : MonoBehaviour
             if (this.useYAxis == true)
             {
                 float g;
-                g = 0F;
                 g = 1 + Input.acceleration.y;
                 if (!(Input.acceleration.z < 0))
                     g *= -1;
@@ -444,7 +436,6 @@ public class PlaneControls : MonoBehaviour
         // The swap turns device x/y into pitch and yaw; both are clamped to ±70 so each step turns
         // at most 1.4 degrees.
         float temp;
-        temp = 0F;
         temp = this.gyro.x;
         this.gyro.x = -this.gyro.y;
         this.gyro.y = temp;
@@ -491,7 +482,6 @@ public class PlaneControls : MonoBehaviour
     public virtual void planeAudio()
     {
         float pitchShift;
-        pitchShift = 0F;
         // Pitch is mapped to about -180..180 and then to a factor near 1; 30 degrees of pitch
         // gives 1.3, so cruise speed becomes 130 of 100, within the 75..125% clamp, which gives
         // 125.
@@ -503,14 +493,12 @@ public class PlaneControls : MonoBehaviour
         if (!this.currentlyLanding && !this.airBrake)
         {
             float goalSpeed;
-            goalSpeed = 0F;
             goalSpeed = Mathf.Clamp(this.OrgSpeedOfPlane * pitchShift, this.OrgSpeedOfPlane * 0.75F, this.OrgSpeedOfPlane * 1.25F);
             this.speedOfPlane = CustomFunctions.LerpEase(this.speedOfPlane, goalSpeed, 0.05F);
         }
         pitchShift = Mathf.Clamp(pitchShift, 0.7F, 1.5F);
         this.audioEngine.pitch = pitchShift;
         float windShift;
-        windShift = 0F;
         windShift = this.transform.localEulerAngles.z;
         if (windShift > 180)
             windShift -= 360;
@@ -521,7 +509,6 @@ public class PlaneControls : MonoBehaviour
     {
         this.fire.Play();
         RaycastHit ray;
-        ray = default(RaycastHit);
         if (Physics.Raycast(this.transform.position, this.transform.forward, out ray))
         {
             GameObject smokeInstance;
@@ -531,12 +518,10 @@ public class PlaneControls : MonoBehaviour
             linerender.SetPosition(0, this.transform.position);
             linerender.SetPosition(1, ray.point);
             string str;
-            str = null;
             str = ray.collider.gameObject.name;
             if (str == "water" || str == "terrain")
             {
-                GameObject waterinst;
-                waterinst = UnityEngine.Object.Instantiate(UnityEngine.Resources.Load(RuntimeServices.op_Addition("3DGame/particle", str)) as GameObject, ray.point, Quaternion.Euler(270, 0, 0));
+                UnityEngine.Object.Instantiate(UnityEngine.Resources.Load(RuntimeServices.op_Addition("3DGame/particle", str)) as GameObject, ray.point, Quaternion.Euler(270, 0, 0));
             }
             if (ray.collider.gameObject.tag.Contains("plane") == true)
                 ray.collider.gameObject.SendMessage("Hit");

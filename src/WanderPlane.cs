@@ -213,8 +213,6 @@ public class WanderPlane : MonoBehaviour
 			if(4 == lastChoice) choice = 3;
 			float aspRat;
 			
-			aspRat = default(float);
-			
 			aspRat = (GameObject.Find("Main Camera").GetComponent<Camera>().aspect);
 			// At or below 16:9 this widens the range by (1.777 - aspect) * 7. For example, 4:3
 			// (1.333) gives about 3.1.

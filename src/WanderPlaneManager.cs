@@ -88,7 +88,7 @@ public class WanderPlaneManager : MonoBehaviour
 	public void SpawnPlanes (int spawnAmount)
 	{
 		for(int i=0;i<spawnAmount;i++){
-			GameObject clone = Object.Instantiate(Resources.Load("Obervation/PlanePre") as GameObject);
+			Object.Instantiate(Resources.Load("Obervation/PlanePre") as GameObject);
 		}
 		
 		if(plane1Found == false)SpawnSpecial(1);

@@ -83,8 +83,7 @@ public class WarPlane : MonoBehaviour {
                 // missing. Otherwise the existing holder's first child is reactivated.
                 if (GameObject.Find("MovieTexture" + warefareMode) == null){
                     Destroy(GameObject.Find("Par" + warefareMode));
-                    GameObject par = null;
-                    par = Instantiate(Resources.Load("AirWarfare/Par" + warefareMode) as GameObject);
+                    GameObject par = Instantiate(Resources.Load("AirWarfare/Par" + warefareMode) as GameObject);
                     par.name = "Par" + warefareMode;
                 }else GameObject.Find("Par" + warefareMode).transform.GetChild(0).gameObject.SetActive(true);
 				// The arrow points right for Immelmann, matching the RIGHT swipe checked below.
@@ -138,8 +137,7 @@ public class WarPlane : MonoBehaviour {
 			warefareMode="Deflection";
 			if(GameObject.Find("MovieTexture"+warefareMode)==null){
 				Destroy(GameObject.Find("Par"+warefareMode));
-				GameObject par=null;
-				par=Instantiate(Resources.Load("AirWarfare/Par"+warefareMode)as GameObject);
+				GameObject par=Instantiate(Resources.Load("AirWarfare/Par"+warefareMode)as GameObject);
 				par.name="Par"+warefareMode;
 			}else GameObject.Find("Par"+warefareMode).transform.GetChild(0).gameObject.SetActive(true);
 			
@@ -156,8 +154,7 @@ public class WarPlane : MonoBehaviour {
 			warefareMode="BarrelRoll";
 			if(GameObject.Find("MovieTexture"+warefareMode)==null){
 				Destroy(GameObject.Find("Par"+warefareMode));
-				GameObject par=null;
-				par=Instantiate(Resources.Load("AirWarfare/Par"+warefareMode)as GameObject);
+				GameObject par=Instantiate(Resources.Load("AirWarfare/Par"+warefareMode)as GameObject);
 				par.name="Par"+warefareMode;
 			}else GameObject.Find("Par"+warefareMode).transform.GetChild(0).gameObject.SetActive(true);
 			// The arrow points up for BarrelRoll, matching the UP swipe.

@@ -34,16 +34,14 @@ public class WaterTarget : MonoBehaviour
 	{
 		hit = true;
 		GetComponent<Collider>().enabled = false;
-		int temp = 0;
-		for(temp = 0; temp < 3; temp++)
+		for(int temp = 0; temp < 3; temp++)
 		{
 			UnityEngine.Object.Instantiate(Resources.Load ("3DGame/particlewater") as GameObject, transform.parent.position, Quaternion.Euler(270, 0, 0));
 		}
 		// The retag takes this target out of the target search that follows. The arrow then points
 		// at the first remaining target, if there is one.
 		gameObject.tag = "special";
-		GameObject[] temp2 = null;
-		temp2 = GameObject.FindGameObjectsWithTag("target");
+		GameObject[] temp2 = GameObject.FindGameObjectsWithTag("target");
 		if (temp2.Length != 0) 
 			GameObject.Find ("Arrow").SendMessage("SetNewTarget", temp2[0].gameObject);
 		GetComponent<AudioSource>().Play();

@@ -24,9 +24,8 @@ public class crossHairFade : MonoBehaviour
 		else
 			fade = true;
 		fadeTemp = true;
-		int temp = 0;
 		Color tempColor = gameObject.GetComponent<Renderer>().material.color;
-		tempColor.a = temp;
+		tempColor.a = 0;
 		gameObject.GetComponent<Renderer>().material.color = tempColor;
 		tempChross = GameObject.Find ("ChrosshairSpriteGUI");
 	}
