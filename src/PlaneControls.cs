@@ -1,8 +1,6 @@
 using System;
 using UnityEngine;
 using UnityScript.Lang;
-using System.Runtime.CompilerServices;
-using Boo.Lang.Runtime;
 [Serializable]
 public class PlaneControls : MonoBehaviour
 {
@@ -521,7 +519,7 @@ public class PlaneControls : MonoBehaviour
             str = ray.collider.gameObject.name;
             if (str == "water" || str == "terrain")
             {
-                UnityEngine.Object.Instantiate(UnityEngine.Resources.Load(RuntimeServices.op_Addition("3DGame/particle", str)) as GameObject, ray.point, Quaternion.Euler(270, 0, 0));
+                UnityEngine.Object.Instantiate(UnityEngine.Resources.Load("3DGame/particle" + str) as GameObject, ray.point, Quaternion.Euler(270, 0, 0));
             }
             if (ray.collider.gameObject.tag.Contains("plane") == true)
                 ray.collider.gameObject.SendMessage("Hit");

@@ -26,7 +26,7 @@ public class waterWaves : MonoBehaviour
 	public void Update()
 	{
 		Mesh mesh = ((MeshFilter)GetComponent(typeof(MeshFilter))).mesh;
-		if (Boo.Lang.Runtime.RuntimeServices.op_Equality((System.Array)baseHeight, null))
+		if (baseHeight == null)
 			baseHeight = mesh.vertices;
 		Vector3[] vertices = new Vector3[baseHeight.Length];
 		for (int i = 0; i < vertices.Length; i++)

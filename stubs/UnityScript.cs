@@ -1,5 +1,5 @@
 // Stand-in for the UnityScript and Boo runtime names that scripts converted from UnityScript
-// still use: the growable Array and two operators of RuntimeServices.
+// still use: the growable Array, and the namespaces that their using lines name.
 using System.Collections.Generic;
 
 namespace UnityScript
@@ -25,15 +25,6 @@ namespace UnityScript.Lang
 namespace Boo.Lang
 {
 	static class Namespace { }
-}
-
-namespace Boo.Lang.Runtime
-{
-	public static class RuntimeServices
-	{
-		public static string op_Addition(string a, string b) => a + b;
-		public static bool op_Equality(System.Array a, object b) => Equals(a, b);
-	}
 }
 
 namespace UnityEngine.SocialPlatforms
