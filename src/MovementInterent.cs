@@ -356,10 +356,10 @@ public class MovementInterent : MonoBehaviour
 		// hits something.
 		if (Physics.Raycast(transform.position, transform.forward, out hit))
 		{			
-			var ctshoot = Instantiate(Resources.Load("3DGame/smoke") as GameObject, transform.position, transform.rotation);
-			LineRenderer linet = ((LineRenderer)ctshoot.GetComponent(typeof(LineRenderer)));
-			linet.SetPosition(0, transform.position);
-			linet.SetPosition(1, hit.point);
+			var smokeInstance = Instantiate(Resources.Load("3DGame/smoke") as GameObject, transform.position, transform.rotation);
+			LineRenderer lineRenderer = ((LineRenderer)smokeInstance.GetComponent(typeof(LineRenderer)));
+			lineRenderer.SetPosition(0, transform.position);
+			lineRenderer.SetPosition(1, hit.point);
 			string name = hit.collider.gameObject.name;
 			if (name == "water" || name == "ground")
 			{

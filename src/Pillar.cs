@@ -20,9 +20,9 @@ public class Pillar : MonoBehaviour
 	public void Start()
 	{
 		orgScaleY = transform.localScale.y;
-		Vector3 tempPosition = transform.localScale;
-		tempPosition.y = 0;
-		transform.localScale = tempPosition;
+		Vector3 scale = transform.localScale;
+		scale.y = 0;
+		transform.localScale = scale;
 	}
 
 	public void Update()
@@ -32,9 +32,9 @@ public class Pillar : MonoBehaviour
 		pingPong = Mathf.PingPong(Time.time / 5, 0.55f) + 0.05f;
 		
 		float tempScale = CustomFunctions.LerpEase(transform.localScale.y, orgScaleY, 0.05f);
-		Vector3 tempPosition = transform.localScale;
-		tempPosition.y = tempScale;
-		transform.localScale = tempPosition;
+		Vector3 scale = transform.localScale;
+		scale.y = tempScale;
+		transform.localScale = scale;
 	}
 	#endregion
 }

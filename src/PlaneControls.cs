@@ -506,23 +506,23 @@ public class PlaneControls : MonoBehaviour
     public virtual void Shoot()
     {
         this.fire.Play();
-        RaycastHit ray;
-        if (Physics.Raycast(this.transform.position, this.transform.forward, out ray))
+        RaycastHit hit;
+        if (Physics.Raycast(this.transform.position, this.transform.forward, out hit))
         {
             GameObject smokeInstance;
             smokeInstance = UnityEngine.Object.Instantiate(UnityEngine.Resources.Load("3DGame/smoke") as GameObject, this.transform.position, this.transform.rotation);
             LineRenderer linerender;
             linerender = (LineRenderer)(smokeInstance.GetComponent(typeof(LineRenderer)));
             linerender.SetPosition(0, this.transform.position);
-            linerender.SetPosition(1, ray.point);
+            linerender.SetPosition(1, hit.point);
             string str;
-            str = ray.collider.gameObject.name;
+            str = hit.collider.gameObject.name;
             if (str == "water" || str == "terrain")
             {
-                UnityEngine.Object.Instantiate(UnityEngine.Resources.Load("3DGame/particle" + str) as GameObject, ray.point, Quaternion.Euler(270, 0, 0));
+                UnityEngine.Object.Instantiate(UnityEngine.Resources.Load("3DGame/particle" + str) as GameObject, hit.point, Quaternion.Euler(270, 0, 0));
             }
-            if (ray.collider.gameObject.tag.Contains("plane") == true)
-                ray.collider.gameObject.SendMessage("Hit");
+            if (hit.collider.gameObject.tag.Contains("plane") == true)
+                hit.collider.gameObject.SendMessage("Hit");
         }
     }
     public virtual void Hit()

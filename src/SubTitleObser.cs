@@ -22,16 +22,16 @@ public class SubTitleObser : MonoBehaviour
 		if((planeManager.GetComponent(typeof(WanderPlaneManager)) as WanderPlaneManager).lastPlaneFoundNum == titleNum){
 			float xWhere;
 			xWhere = CustomFunctions.LerpEase(transform.position.x, 0, 0.05f);
-			Vector3 yummy = transform.position;
-			yummy.x = xWhere;
-			transform.position = yummy;
+			Vector3 position = transform.position;
+			position.x = xWhere;
+			transform.position = position;
 		}
 		else{
 			float xWhere;
 			xWhere = CustomFunctions.LerpEase(transform.position.x, -10, 0.05f);
-			Vector3 yummy = transform.position;
-			yummy.x = xWhere;
-			transform.position = yummy;
+			Vector3 position = transform.position;
+			position.x = xWhere;
+			transform.position = position;
 		}
 	}
 

@@ -66,10 +66,10 @@ public class WanderPlane : MonoBehaviour
 		transform.position = targetRandomFound;
 		
 		int rand = Random.Range(0, 360);
-		Vector3 angul = transform.eulerAngles;
+		Vector3 angles = transform.eulerAngles;
 		
-		angul.z = rand;
-		transform.eulerAngles = angul;
+		angles.z = rand;
+		transform.eulerAngles = angles;
 		
 		FindRandomLoc();
 		
@@ -82,17 +82,17 @@ public class WanderPlane : MonoBehaviour
 		if(chosenPlane == false){
 		
 			// Decorative planes pick one of three sprite sets, each with its own speed.
-			int mt = Random.Range(1, 4);
+			int planeType = Random.Range(1, 4);
 			
-			frame1 = Resources.Load("Obervation/Plane"+(mt)+"_1", typeof(Sprite)) as Sprite;
-			frame2 = Resources.Load("Obervation/Plane"+(mt)+"_2", typeof(Sprite)) as Sprite;
+			frame1 = Resources.Load("Obervation/Plane"+(planeType)+"_1", typeof(Sprite)) as Sprite;
+			frame2 = Resources.Load("Obervation/Plane"+(planeType)+"_2", typeof(Sprite)) as Sprite;
 				
 				
 			((GetComponent(typeof(SpriteRenderer))) as SpriteRenderer).sprite = frame1;
 			
-			if(mt == 1)speedOfPlane = 2;
-			if(mt == 2)speedOfPlane = 1.4f;
-			if(mt == 3)speedOfPlane = 1.6f;
+			if(planeType == 1)speedOfPlane = 2;
+			if(planeType == 2)speedOfPlane = 1.4f;
+			if(planeType == 3)speedOfPlane = 1.6f;
 					
 		}
 		else{
@@ -183,19 +183,19 @@ public class WanderPlane : MonoBehaviour
 		// instead of snapping the heading.
 		targetRandomLerp = CustomFunctions.LerpEaseVector(targetRandomLerp, targetRandomFound, 0.05f);
 		
-		Vector3 directival;
-		directival = targetRandomLerp - transform.position;
-		directival.Normalize();
+		Vector3 direction;
+		direction = targetRandomLerp - transform.position;
+		direction.Normalize();
 			
-			float firRot;
+			float angle;
 			// 57.29578 converts radians to degrees. Subtracting 90 aligns the sprite's local up,
 			// the direction Translate moves along, with the target.
-			firRot = Mathf.Atan2(directival.y, directival.x) * 57.29578f;
+			angle = Mathf.Atan2(direction.y, direction.x) * 57.29578f;
 			
 			
-			Quaternion rotIdiots = Quaternion.Euler(0, 0, firRot -90);
+			Quaternion rotation = Quaternion.Euler(0, 0, angle -90);
 			
-				transform.rotation = Quaternion.Slerp(transform.rotation, rotIdiots, Time.deltaTime * turnSensitivity);
+				transform.rotation = Quaternion.Slerp(transform.rotation, rotation, Time.deltaTime * turnSensitivity);
 				transform.Translate(Vector3.up * Time.deltaTime * speedOfPlane);
 				
 				if(Vector3.Distance(targetRandomFound, transform.position) < 2)FindRandomLoc();

@@ -47,9 +47,9 @@ public class WanderPlaneManager : MonoBehaviour
 		clickMessage = GameObject.Find("clickMessage");
 		
 		// The start text starts transparent and Update fades it in; textAlpha stays 1 until the first tap.
-		Color O = GetComponent<Renderer>().material.color;
-		O.a = 0;
-		GetComponent<Renderer>().material.color = O;
+		Color color = GetComponent<Renderer>().material.color;
+		color.a = 0;
+		GetComponent<Renderer>().material.color = color;
 		
 		start = true;		
 		SpawnPlanes(spawnAmount);

@@ -34,16 +34,16 @@ public class WaterTarget : MonoBehaviour
 	{
 		hit = true;
 		GetComponent<Collider>().enabled = false;
-		for(int temp = 0; temp < 3; temp++)
+		for(int i = 0; i < 3; i++)
 		{
 			UnityEngine.Object.Instantiate(Resources.Load ("3DGame/particlewater") as GameObject, transform.parent.position, Quaternion.Euler(270, 0, 0));
 		}
 		// The retag takes this target out of the target search that follows. The arrow then points
 		// at the first remaining target, if there is one.
 		gameObject.tag = "special";
-		GameObject[] temp2 = GameObject.FindGameObjectsWithTag("target");
-		if (temp2.Length != 0) 
-			GameObject.Find ("Arrow").SendMessage("SetNewTarget", temp2[0].gameObject);
+		GameObject[] targets = GameObject.FindGameObjectsWithTag("target");
+		if (targets.Length != 0) 
+			GameObject.Find ("Arrow").SendMessage("SetNewTarget", targets[0].gameObject);
 		GetComponent<AudioSource>().Play();
 	}
 	#endregion
