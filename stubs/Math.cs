@@ -175,7 +175,7 @@ namespace UnityEngine
 	{
 		public const float PI = (float)Math.PI;
 		public const float Deg2Rad = PI / 180f;
-		public const float Rad2Deg = 180f / PI;
+		public const float Rad2Deg = 1f / Deg2Rad;
 		internal static string Shown(float f) => (Math.Abs(f) < 0.005f ? 0 : f).ToString("0.00", System.Globalization.CultureInfo.InvariantCulture);
 		public static float Abs(float f) => Math.Abs(f);
 		public static int Abs(int i) => Math.Abs(i);
