@@ -188,9 +188,9 @@ public class WanderPlane : MonoBehaviour
 		direction.Normalize();
 			
 			float angle;
-			// 57.29578 converts radians to degrees. Subtracting 90 aligns the sprite's local up,
-			// the direction Translate moves along, with the target.
-			angle = Mathf.Atan2(direction.y, direction.x) * 57.29578f;
+			// Subtracting 90 aligns the sprite's local up, the direction Translate moves along, with
+			// the target.
+			angle = Mathf.Atan2(direction.y, direction.x) * Mathf.Rad2Deg;
 			
 			
 			Quaternion rotation = Quaternion.Euler(0, 0, angle -90);
