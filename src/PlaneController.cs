@@ -74,9 +74,9 @@ public class PlaneController : MonoBehaviour
 		continueMessage = GameObject.Find("continueMessage");
 	
 		// Continue message and plane start transparent so their fades start from nothing.
-		var modss= continueMessage.GetComponent<Renderer>().material.color;
-		modss.a=0;
-		continueMessage.GetComponent<Renderer>().material.color = modss;
+		var messageColor= continueMessage.GetComponent<Renderer>().material.color;
+		messageColor.a=0;
+		continueMessage.GetComponent<Renderer>().material.color = messageColor;
 		
 		rangeOfPlaneRotation = 55;
 		maxFrames = 30;
@@ -96,9 +96,9 @@ public class PlaneController : MonoBehaviour
 		
 		background = GameObject.Find("Background");
 		
-		var mods= GetComponent<Renderer>().material.color;
-		mods.a=0;
-		GetComponent<Renderer>().material.color 		 = mods;
+		var color= GetComponent<Renderer>().material.color;
+		color.a=0;
+		GetComponent<Renderer>().material.color 		 = color;
 		
 		introVoice = Resources.Load("Technology/"+language+"/Audio/Intro to Control Surfaces") as AudioClip;
 		aileronVoice = Resources.Load("Technology/"+language+"/Audio/Expl of Ailerons") as AudioClip;

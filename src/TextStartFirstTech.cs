@@ -12,9 +12,9 @@ public class TextStartFirstTech : MonoBehaviour
 	public string mode;
 	public virtual void  Start (){
 		// Starts transparent so the first Update fades it in.
-		var mods= GetComponent<Renderer>().material.color;
-		mods.a=0;
-		GetComponent<Renderer>().material.color 		 = mods;
+		var color= GetComponent<Renderer>().material.color;
+		color.a=0;
+		GetComponent<Renderer>().material.color 		 = color;
 	}
 
 	public virtual void  Update (){

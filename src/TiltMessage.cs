@@ -23,14 +23,14 @@ public class TiltMessage : MonoBehaviour
 
 		language = ((AppManager)GameObject.Find("AppManager").GetComponent(typeof(AppManager))).language;
 	
-		var mods= GetComponent<Renderer>().material.color;
-		mods.a=0;
-		GetComponent<Renderer>().material.color = mods;
+		var color= GetComponent<Renderer>().material.color;
+		color.a=0;
+		GetComponent<Renderer>().material.color = color;
 		
 		// The child is the animated tilt demo and must exist as child 0.
-		var mods2= gameObject.transform.GetChild(0).gameObject.GetComponent<Renderer>().material.color;
-		mods2.a=0;
-		gameObject.transform.GetChild(0).gameObject.GetComponent<Renderer>().material.color = mods2;
+		var childColor= gameObject.transform.GetChild(0).gameObject.GetComponent<Renderer>().material.color;
+		childColor.a=0;
+		gameObject.transform.GetChild(0).gameObject.GetComponent<Renderer>().material.color = childColor;
 		
 		PlaneObject = GameObject.Find("Plane");
 	}
